@@ -23,7 +23,7 @@ namespace ExecuterCleaner
 				string pid = Path.GetFileName(pidFile);
 				try
 				{
-					Process process = Process.GetProcessById(Int32.Parse(pid));
+					using Process process = Process.GetProcessById(Int32.Parse(pid));
 					if (process.ProcessName.Equals("ReportingExecutor") || process.ProcessName.Equals("PDFExecuter"))
 					{
 						process.Kill();
