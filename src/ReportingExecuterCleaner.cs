@@ -15,8 +15,7 @@ namespace ExecuterCleaner
 			if (args.Length > 0)
 				path = args[0];
 
-			String[] list = PidFile.GetPidFiles(path);
-			foreach(string pidFile in list)
+			foreach(string pidFile in PidFile.GetPidFiles(path))
 			{
 				// The file name itself is the process ID; a non-numeric name makes Int32.Parse
 				// throw and the file is kept.
